@@ -55,6 +55,7 @@ namespace TorvoTra.Lib
                 }
                 sr.Close();
             }
+            httpWResp.Close();
             // ASCII is returned when neither the header nor a meta tag gives a name, or the name
             // is not a known encoding.
             Encoding coding = Encoding.ASCII;
