@@ -41,18 +41,24 @@ namespace DalvoTia
             }
         }
 
+        /// <summary>
+        /// 读出任务的数据保存路径，放入option并显示
+        /// </summary>
+        private void ReadDateSavePath()
+        {
+            string dateSavePath = "";
+            TaskSettings.GetDateSavePath(ref dateSavePath, option.TaskName);
+            option.TaskDateSavePath = dateSavePath;
+            labelDateSavePath.Text = dateSavePath;
+        }
+
         private void buttonNewTask_Click(object sender, EventArgs e)
         {
             try
             {
                 ReadOption();
                 if (TaskSettings.CreateNewTask(option.TaskName, textBoxSavePath.Text.Trim(), option.TagRules))
-                {
-                    string dateSavePath = "";
-                    TaskSettings.GetDateSavePath(ref dateSavePath, option.TaskName);
-                    option.TaskDateSavePath = dateSavePath;
-                    labelDateSavePath.Text = dateSavePath;
-                }
+                    ReadDateSavePath();
             }
             catch (Exception exp)
             {
@@ -68,8 +74,7 @@ namespace DalvoTia
             //读取失败时已经提示过
             if (tabRules.Count == 0)
                 return;
-            string dateSavePath = "";
-            TaskSettings.GetDateSavePath(ref dateSavePath, option.TaskName);
+            ReadDateSavePath();
             dataGridViewRules.Rows.Clear();
             foreach (TabRules rule in tabRules)
             {
@@ -78,8 +83,6 @@ namespace DalvoTia
             textBoxPageStart.Text = tabRules[0].PageStartPostion;
             textBoxPageEnd.Text = tabRules[0].PageEndPostion;
             option.TagRules = tabRules;
-            option.TaskDateSavePath = dateSavePath;
-            labelDateSavePath.Text = dateSavePath;
         }
 
         private void buttonSaveRules_Click(object sender, EventArgs e)
@@ -93,12 +96,9 @@ namespace DalvoTia
             try
             {
                 ReadOption();
-                string dateSavePath = "";
-                TaskSettings.GetDateSavePath(ref dateSavePath, option.TaskName);
-                if (dateSavePath == "")
+                ReadDateSavePath();
+                if (option.TaskDateSavePath == "")
                     return;
-                option.TaskDateSavePath = dateSavePath;
-                labelDateSavePath.Text = dateSavePath;
                 string start = textBoxPageStart.Text;
                 string end = textBoxPageEnd.Text;
                 string url = textBoxUrl.Text.Trim();
