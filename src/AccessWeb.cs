@@ -142,6 +142,9 @@ namespace TorvoTra.Lib
             {
                 string c=cookie;
                 string needcookie = c.Trim();
+                // An empty piece, as after a trailing ';', holds no cookie.
+                if (needcookie == "")
+                    continue;
                 // IndexOf > 0 means an '&' at the very start is not treated as a separator.
                 if (needcookie.IndexOf("&")>0)
                 {
@@ -169,7 +172,7 @@ namespace TorvoTra.Lib
                         twice = twice.Replace(",", "");
                   
                     // Only the part between the first and second '=' is kept, and a piece with no
-                    // '=' (including an empty one from a trailing ';') throws here.
+                    // '=' throws here.
                     MycookieCollection.Add(new Cookie(twice.Split('=')[0].Trim(),( twice.Split('=')[1].Trim()), "/"));//添加Cookie到集合中
                 }
 

@@ -73,7 +73,7 @@ namespace TorvoTra.Lib
                 if (str2.Contains(down))
                 {
                     str2 = str2.Substring(0, str2.LastIndexOf(down));
-                    string pattern2 = "(href[ ]*=[ ]*['|\"]?([^'|\"]*)?['|\"]?)";
+                    string pattern2 = "(href[ ]*=[ ]*(['|\"][^'|\"]*['|\"]?|[^'|\"\\s>]*))";
                     Regex re2 = new Regex(pattern2, RegexOptions.Multiline);
                     MatchCollection matches2 = re2.Matches(str2);
                     for (int i = 0; i < matches2.Count; i++)
@@ -85,10 +85,14 @@ namespace TorvoTra.Lib
                             urlFinall2 = urlFinall2.Substring(urlFinall2.IndexOf("\"") + 1, urlFinall2.Length - urlFinall2.IndexOf("\"") - 1);
                             urlFinall2 = urlFinall2.Substring(0, urlFinall2.IndexOf("\""));
                         }
-                        else
+                        else if (urlFinall2.Contains("\'"))
                         {
                             urlFinall2 = urlFinall2.Substring(urlFinall2.IndexOf("\'") + 1, urlFinall2.Length - urlFinall2.IndexOf("\'") - 1);
                             urlFinall2 = urlFinall2.Substring(0, urlFinall2.IndexOf("\'"));
+                        }
+                        else
+                        {
+                            urlFinall2 = urlFinall2.Substring(urlFinall2.IndexOf("=") + 1).Trim();
                         }
 
                         // A page link can appear more than once between the markers, so each URL
@@ -126,9 +130,9 @@ namespace TorvoTra.Lib
                 if (!(urlFinall.StartsWith("http")))
                 {
                     urlFinall = NomarlizeUrl(currentUrl, urlFinall);
-
-                    allUrl.Add(urlFinall);
                 }
+
+                allUrl.Add(urlFinall);
             }
            
 
@@ -202,7 +206,8 @@ namespace TorvoTra.Lib
             }
             else if (currentURL.StartsWith("/"))
             {
-                for (int i = 0; i < (preUrls.Length - currentUrls.Length + 1); i++)
+                // "scheme:", "" and the host: a root-relative link starts at the host.
+                for (int i = 0; i < 3; i++)
                 {
                     resultUrl += preUrls[i] + "/";
                 }
@@ -217,12 +222,12 @@ namespace TorvoTra.Lib
             }
             else
             {
-                for (int i = 0; i < (preUrls.Length - currentUrls.Length + 1); i++)
+                for (int i = 0; i < preUrls.Length - 1; i++)
                 {
                     resultUrl += preUrls[i] + "/";
                 }
 
-                for (int j = 1; j < currentUrls.Length; j++)
+                for (int j = 0; j < currentUrls.Length; j++)
                 {
                     resultUrl += currentUrls[j] + "/";
                 }
@@ -277,12 +282,11 @@ namespace TorvoTra.Lib
 
                 Regex r = new Regex(pattern, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
                 MatchCollection mc = r.Matches(str);
-                // The TagDate list is sized by the first rule that yields matches. Each later rule
-                // writes its i-th match into the i-th TagDate, so it must not yield more matches
-                // than that first rule.
-                if (tagDates.Count == 0)
+                // The TagDate list grows to the largest number of matches so far. Each rule
+                // writes its i-th match into the i-th TagDate.
+                if (tagDates.Count < mc.Count)
                 {
-                    for (int i = 0; i < mc.Count; i++)
+                    for (int i = tagDates.Count; i < mc.Count; i++)
                     {
                         TagDate tagData = new TagDate();
                         tagDates.Add(tagData);

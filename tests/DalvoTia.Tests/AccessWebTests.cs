@@ -46,6 +46,9 @@ namespace DalvoTia.Tests
                 Assert.Contains("a=1", server.LastCookie);
                 Assert.Contains("b=2", server.LastCookie);
 
+                Assert.Equal("<p>会员</p>", AccessWeb.GetHtmlWithCookie(url, "e=5;", Encoding.UTF8));
+                Assert.Contains("e=5", server.LastCookie);
+
                 AccessWeb.GetHtmlWithCookie(url, "c=3&d=x=y", Encoding.UTF8);
                 Assert.Contains("c=3", server.LastCookie);
                 Assert.Contains("d=x=y", server.LastCookie);

@@ -26,6 +26,11 @@ namespace DalvoTia.Tests
             Assert.Equal(2, records.Count);
             Assert.Equal(new[] { "A & B", "2026-01-01" }, records[0].TagDates);
             Assert.Equal(new[] { "新闻", "2026-01-02" }, records[1].TagDates);
+
+            // A later rule that matches more often than the first one adds records.
+            records = GetUrl.GetTagContent(html + "<span>2026-01-03</span>", rules);
+            Assert.Equal(3, records.Count);
+            Assert.Equal(new[] { "2026-01-03" }, records[2].TagDates);
         }
 
         [Fact]
@@ -37,6 +42,10 @@ namespace DalvoTia.Tests
                 GetUrl.GetNextPageUrl1(current, "<a href=\"page2.html\">下一页</a>"));
             Assert.Equal("http://127.0.0.1:8080/list/page3.html",
                 GetUrl.GetNextPageUrl1(current, "<a href='/list/page3.html'>&gt;下一页</a>"));
+            Assert.Equal("http://127.0.0.1:8080/list/page3.html",
+                GetUrl.GetNextPageUrl1("http://127.0.0.1:8080/list/2026/page2.html", "<a href=\"/list/page3.html\">下一页</a>"));
+            Assert.Equal("http://127.0.0.1:8080/list/2026/page4.html",
+                GetUrl.GetNextPageUrl1(current, "<a href=\"2026/page4.html\">下一页</a>"));
             Assert.Equal("http://other/p.html", GetUrl.GetNextPageUrl1(current, "<a href=\"http://other/p.html\">下一页</a>"));
             Assert.Equal("", GetUrl.GetNextPageUrl1(current, "<a href=\"page0.html\">上一页</a>"));
         }
@@ -51,6 +60,10 @@ namespace DalvoTia.Tests
             Assert.Equal(new[] { "page1.html", "page2.html" }, GetUrl.GetNextPageUrl(current, pager));
             Assert.Equal(new[] { "http://127.0.0.1:8080/list/page2.html" },
                 GetUrl.GetNextPageUrl(current, "<a href=\"page2.html\">下一页</a>"));
+            Assert.Equal(new[] { "http://other/page2.html" },
+                GetUrl.GetNextPageUrl(current, "<a href=\"http://other/page2.html\">下一页</a>"));
+            Assert.Equal(new[] { "page1.html", "page2.html" },
+                GetUrl.GetNextPageUrl(current, "<a href=page0.html>上一页</a> <a href=page1.html>1</a> <a href=page2.html>下一页</a>"));
         }
 
         [Fact]
