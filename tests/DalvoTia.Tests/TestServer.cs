@@ -29,7 +29,6 @@ namespace DalvoTia.Tests
             new Thread(Serve) { IsBackground = true }.Start();
         }
 
-        /// <summary>contentType null sends no Content-Type header.</summary>
         public string Add(string path, string contentType, byte[] body)
         {
             pages["/" + path] = new KeyValuePair<string, byte[]>(contentType, body);
@@ -47,8 +46,7 @@ namespace DalvoTia.Tests
                 KeyValuePair<string, byte[]> page;
                 if (pages.TryGetValue(context.Request.Url.AbsolutePath, out page))
                 {
-                    if (page.Key != null)
-                        context.Response.ContentType = page.Key;
+                    context.Response.ContentType = page.Key;
                     context.Response.ContentLength64 = page.Value.Length;
                     context.Response.OutputStream.Write(page.Value, 0, page.Value.Length);
                 }
