@@ -111,8 +111,8 @@ namespace TorvoTra.Lib
                 // This is used when the page lacks one of the two markers. It takes anchors whose
                 // text begins with "下一页", and the greedy ".*" runs to the last "<" on the same
                 // line.
-                string urlParrent = "<a[^>]*>下一页.*<";
-                Regex reUrlpatt = new Regex(urlParrent, RegexOptions.Multiline);
+                string anchorPattern = "<a[^>]*>下一页.*<";
+                Regex reUrlpatt = new Regex(anchorPattern, RegexOptions.Multiline);
                 MatchCollection urlMatches = reUrlpatt.Matches(str2);
                 for (int i = 0; i < urlMatches.Count; i++)
                 {
@@ -122,14 +122,14 @@ namespace TorvoTra.Lib
 
                 string urlPatt = @"(href=('|"")(.*?)('|""))";
                 Regex reHref = new Regex(urlPatt, RegexOptions.Multiline);
-                Match math = reHref.Match(str1);
+                Match match = reHref.Match(str1);
                 // Only the first href in the concatenated anchors is used. If nothing matched,
                 // Groups[3] is empty.
-                urlFinall = math.Groups[3].Value.ToString();
+                urlFinall = match.Groups[3].Value;
 
                 if (!(urlFinall.StartsWith("http")))
                 {
-                    urlFinall = NomarlizeUrl(currentUrl, urlFinall);
+                    urlFinall = NormalizeUrl(currentUrl, urlFinall);
                 }
 
                 allUrl.Add(urlFinall);
@@ -148,15 +148,13 @@ namespace TorvoTra.Lib
         /// <returns>下一页链接</returns>
         public static string GetNextPageUrl1(string currentUrl, string pageSource)
         {
-            string str2 = pageSource;
-            
             string str1 = "";
             string urlFinall = "";
 
             // This allows other text before "下一页" inside the anchor text.
-            string urlParrent = "<a[^>]*>[^<]*下一页.*<";
-            Regex reUrlpatt = new Regex(urlParrent, RegexOptions.Multiline);
-            MatchCollection urlMatches = reUrlpatt.Matches(str2);
+            string anchorPattern = "<a[^>]*>[^<]*下一页.*<";
+            Regex reUrlpatt = new Regex(anchorPattern, RegexOptions.Multiline);
+            MatchCollection urlMatches = reUrlpatt.Matches(pageSource);
             for (int i = 0; i < urlMatches.Count; i++)
             {
                 str1 += urlMatches[i].ToString();
@@ -168,12 +166,12 @@ namespace TorvoTra.Lib
 
                 string urlPatt = @"href=['""]?([^>'""]*)['""]?>";
                 Regex reHref = new Regex(urlPatt, RegexOptions.Multiline);
-                Match math = reHref.Match(str1);
-                urlFinall = math.Groups[1].Value.ToString();
+                Match match = reHref.Match(str1);
+                urlFinall = match.Groups[1].Value;
 
                 if (!(urlFinall.StartsWith("http")))
                 {
-                    urlFinall = NomarlizeUrl(currentUrl, urlFinall);
+                    urlFinall = NormalizeUrl(currentUrl, urlFinall);
                 }
             }
 
@@ -186,7 +184,7 @@ namespace TorvoTra.Lib
         /// <param name="preUrl">前一个URL</param>
         /// <param name="currentURL">当前URL</param>
         /// <returns>规范化后的URL</returns>
-        public static string NomarlizeUrl(string preUrl, string currentURL)
+        public static string NormalizeUrl(string preUrl, string currentURL)
         {
             string resultUrl = "";
 
@@ -271,10 +269,10 @@ namespace TorvoTra.Lib
         public static List<TagDate> GetTagContent(string str, List<TabRules> rules)
         {
             List<TagDate> tagDates = new List<TagDate>();
-            for (int hh = 0; hh < rules.Count; hh++)
+            for (int ruleIndex = 0; ruleIndex < rules.Count; ruleIndex++)
             {
-                string start = rules[hh].StartPostion.Trim();
-                string end = rules[hh].EndPostion;
+                string start = rules[ruleIndex].StartPostion.Trim();
+                string end = rules[ruleIndex].EndPostion;
 
                 // This is the same pattern as GetContent, but matching here ignores case and start
                 // is trimmed while end is not.
@@ -288,24 +286,20 @@ namespace TorvoTra.Lib
                 {
                     for (int i = tagDates.Count; i < mc.Count; i++)
                     {
-                        TagDate tagData = new TagDate();
-                        tagDates.Add(tagData);
+                        tagDates.Add(new TagDate());
                     }
                 }
 
                 string text = "";
                 for (int i = 0; i < mc.Count; i++)
                 {
-                    text = mc[i].Value.ToString().Trim();
+                    text = mc[i].Value.Trim();
 
                     // Each match goes through ExtractTable.ExecuteText before it is stored.
                     text = ExtractTable.ExecuteText(text);
 
                     tagDates[i].TagDates.Add(text);
                 }
-
-                start = null;
-                end = null;
             }
             return tagDates;
 
