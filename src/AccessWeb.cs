@@ -85,13 +85,12 @@ namespace TorvoTra.Lib
             // Sixty seconds, in milliseconds.
             request.Timeout = 60000;
             System.Net.WebResponse res = request.GetResponse();
-            string ErrorMsg = "";
-            ErrorMsg = new StreamReader(res.GetResponseStream(), encode).ReadToEnd();
+            string html = new StreamReader(res.GetResponseStream(), encode).ReadToEnd();
             // Sends a second request just to close a response; res from the first call is not
             // closed here.
             try { request.GetResponse().Close(); }
             catch (WebException e) { throw e; }
-            return ErrorMsg;
+            return html;
         }
         /// <summary>
         /// 获取网页html
@@ -110,11 +109,10 @@ namespace TorvoTra.Lib
             System.Net.WebResponse res = request.GetResponse();
             // Detection issues its own request, so this page is fetched more than once per call.
             Encoding encode = GetPageEncoding(URL);
-            string ErrorMsg = "";
-            ErrorMsg = new StreamReader(res.GetResponseStream(), encode).ReadToEnd();
+            string html = new StreamReader(res.GetResponseStream(), encode).ReadToEnd();
             try { request.GetResponse().Close(); }
             catch (WebException e) { throw e; }
-            return ErrorMsg;
+            return html;
 
             }
             else
@@ -126,10 +124,10 @@ namespace TorvoTra.Lib
         }
 
         /// <summary>
-        /// cc is a raw Cookie header string of "name=value" pairs split by ';'; pairs joined by
+        /// cookieString is a raw Cookie header string of "name=value" pairs split by ';'; pairs joined by
         /// '&amp;' are split too.
         /// </summary>
-        public static string GetHtmlWithCookie(string url, string cc, System.Text.Encoding webcode)
+        public static string GetHtmlWithCookie(string url, string cookieString, System.Text.Encoding webcode)
         {
     try
             {               
@@ -137,11 +135,9 @@ namespace TorvoTra.Lib
            hwr.Referer=url;
             CookieContainer cookieContainer = new CookieContainer();         
             CookieCollection MycookieCollection = new CookieCollection();
-         string cookieString=cc ;//控制台上Cookie中内容复制并赋值给cookieString      
             foreach (string cookie in cookieString.Split(';'))//分割每个单独的Cookie            
             {
-                string c=cookie;
-                string needcookie = c.Trim();
+                string needcookie = cookie.Trim();
                 // An empty piece, as after a trailing ';', holds no cookie.
                 if (needcookie == "")
                     continue;
@@ -158,22 +154,22 @@ namespace TorvoTra.Lib
                     
                         // Keeps everything after the first '=', so a value that itself holds '='
                         // survives whole.
-                        string tt = eachcookie.Substring(eachcookie.IndexOf("=") + 1, eachcookie.Length - eachcookie.IndexOf("=") - 1);
-                        if (tt.Contains(","))
-                            tt = tt.Replace(",", "");
-                        MycookieCollection.Add(new Cookie(eachcookie.Split('=')[0].Trim(), tt, "/"));
+                        string cookieValue = eachcookie.Substring(eachcookie.IndexOf("=") + 1, eachcookie.Length - eachcookie.IndexOf("=") - 1);
+                        if (cookieValue.Contains(","))
+                            cookieValue = cookieValue.Replace(",", "");
+                        MycookieCollection.Add(new Cookie(eachcookie.Split('=')[0].Trim(), cookieValue, "/"));
                   
                     }
                 }
                 else
                 {
-                    string twice = needcookie.Trim(); //记录单个Cookie
-                    if (twice.Contains(","))
-                        twice = twice.Replace(",", "");
+                    string singleCookie = needcookie; //记录单个Cookie
+                    if (singleCookie.Contains(","))
+                        singleCookie = singleCookie.Replace(",", "");
                   
                     // Only the part between the first and second '=' is kept, and a piece with no
                     // '=' throws here.
-                    MycookieCollection.Add(new Cookie(twice.Split('=')[0].Trim(),( twice.Split('=')[1].Trim()), "/"));//添加Cookie到集合中
+                    MycookieCollection.Add(new Cookie(singleCookie.Split('=')[0].Trim(), singleCookie.Split('=')[1].Trim(), "/"));//添加Cookie到集合中
                 }
 
             }
@@ -191,12 +187,11 @@ namespace TorvoTra.Lib
             hwr.UseDefaultCredentials = true;
             HttpWebResponse res = (HttpWebResponse)hwr.GetResponse();
                 System.IO.Stream sm = res.GetResponseStream();
-                     string errormsg="";
                  StreamReader sr = new StreamReader(sm, webcode);
-              errormsg = sr.ReadToEnd();                     
+              string html = sr.ReadToEnd();                     
                      sr.Close();
                      sr.Dispose();
-                 return errormsg;
+                 return html;
             }
     catch (Exception exp)
             {
