@@ -52,18 +52,14 @@ namespace TorvoTra.Lib
             get { return timeThreadSleepBetweenTwoConnect; }
             set { timeThreadSleepBetweenTwoConnect = value; }
         }
-        /// <summary>
-        /// The field is spelled "Deepth" while the property is WebCollectDepth; settings refer to
-        /// the property name.
-        /// </summary>
-        private int webCollectDeepth = 0;
+        private int webCollectDepth = 0;
         /// <summary>
         /// 采集的深度
         /// </summary>
         public int WebCollectDepth
         {
-            get { return webCollectDeepth; }
-            set { webCollectDeepth = value; }
+            get { return webCollectDepth; }
+            set { webCollectDepth = value; }
         }
 
         private int numPage = 1;

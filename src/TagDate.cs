@@ -8,7 +8,7 @@ namespace TorvoTra.Lib
     public class TagDate
     {
         //表示第几行，第几个标签
-        private List<string> tagDates =	new		System.Collections.Generic.List<string>();
+        private List<string> tagDates = new List<string>();
 
         public List<string> TagDates
         {

@@ -164,8 +164,7 @@ namespace TorvoTra.Lib
         {
             // Must match the folder CreateNewTask creates, since both build the same path on their
             // own.
-            string returypath = Application.StartupPath + "\\TagRules";
-            return returypath;
+            return Application.StartupPath + "\\TagRules";
         }
         /// <summary>
         /// 创造一个新的任务树
@@ -193,10 +192,9 @@ namespace TorvoTra.Lib
                 System.IO.Directory.CreateDirectory(newDateSavePath);
             }
             //创建新的配置文件
-             bool re = CreatNewTaskSettingXML(taskName,newDateSavePath, tabRules);
              // False if a settings file for this name already exists; the data folder made above
              // stays on disk either way.
-             return re;
+             return CreatNewTaskSettingXML(taskName,newDateSavePath, tabRules);
 
         }
         /// <summary>
