@@ -282,12 +282,9 @@ namespace TorvoTra.Lib
                 MatchCollection mc = r.Matches(str);
                 // The TagDate list grows to the largest number of matches so far. Each rule
                 // writes its i-th match into the i-th TagDate.
-                if (tagDates.Count < mc.Count)
+                for (int i = tagDates.Count; i < mc.Count; i++)
                 {
-                    for (int i = tagDates.Count; i < mc.Count; i++)
-                    {
-                        tagDates.Add(new TagDate());
-                    }
+                    tagDates.Add(new TagDate());
                 }
 
                 string text = "";
